@@ -1,0 +1,30 @@
+using IndOPCUAServerInfo;
+using IndTranstation;
+using System;
+using System.Runtime.InteropServices;
+
+namespace IndOPCUAServerInfo
+{
+	public partial class IndOPCUAServerInfoData : IDisposable
+	{
+		private unsafe COPCUaServerInfoData* m_pServerInfoData;
+
+		/// <summary>
+		/// Native cleanup runs only on explicit Dispose; with no finalizer shown, an undisposed
+		/// wrapper never releases its native data.
+		/// </summary>
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.bbk();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
