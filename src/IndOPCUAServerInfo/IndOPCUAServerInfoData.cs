@@ -9,6 +9,19 @@ namespace IndOPCUAServerInfo
 	{
 		private unsafe COPCUaServerInfoData* m_pServerInfoData;
 
+		public unsafe IndOPCUAServerInfoData()
+		{
+			COPCUaServerInfoData* cOPCUaServerInfoDataPointer = (COPCUaServerInfoData*)Marshal.AllocHGlobal(sizeof(COPCUaServerInfoData));
+			*cOPCUaServerInfoDataPointer = default(COPCUaServerInfoData);
+			this.m_pServerInfoData = cOPCUaServerInfoDataPointer;
+		}
+
+		private unsafe void bbk()
+		{
+			Marshal.FreeHGlobal((IntPtr)this.m_pServerInfoData);
+			this.m_pServerInfoData = null;
+		}
+
 		/// <summary>
 		/// Native cleanup runs only on explicit Dispose; with no finalizer shown, an undisposed
 		/// wrapper never releases its native data.

@@ -103,8 +103,8 @@ namespace IndTranstation
 		}
 
 		/// <summary>
-		/// Empty format and LCID 0; GetCulture on this state builds the invariant culture with an
-		/// MM-dd-yyyy pattern.
+		/// Empty format and LCID 0; GetCulture on this state throws CultureNotFoundException, as
+		/// LCID 0 is no culture.
 		/// </summary>
 		public IndTranslationLanguage()
 		{
@@ -118,6 +118,17 @@ namespace IndTranstation
 			this.m_mapTranslations = dictionary;
 			this.m_lcid = 0;
 			this.m_hide = false;
+		}
+
+		/// <summary>
+		/// Takes LCID, date order and separator from the native language's culture and Hide from
+		/// its flag; translations start empty.
+		/// </summary>
+		internal unsafe IndTranslationLanguage(CIndTranslationLanguage* pLanguage, CIndTranslationData* pTranslationData)
+		{
+			this.SetCultureInfo(new CultureInfo((int)pLanguage->m_lcid));
+			this.m_hide = pLanguage->m_hide != 0;
+			this.m_mapTranslations = new Dictionary<string, string>();
 		}
 
 		/// <summary>
@@ -214,6 +225,31 @@ namespace IndTranstation
 	{
 		private unsafe CIndTranslationData* m_pTranslationData;
 
+		public unsafe IndTranslationData()
+		{
+			CIndTranslationData* cIndTranslationDataPointer = (CIndTranslationData*)Marshal.AllocHGlobal(sizeof(CIndTranslationData));
+			*cIndTranslationDataPointer = default(CIndTranslationData);
+			this.m_pTranslationData = cIndTranslationDataPointer;
+		}
+
+		/// <summary>
+		/// Frees every language, the language array and the native data.
+		/// </summary>
+		private unsafe void bbt()
+		{
+			if ((IntPtr)this.m_pTranslationData != IntPtr.Zero)
+			{
+				NativeLanguageList* languageListPointer = Module1.bae(this.m_pTranslationData);
+				for (int num = 0; num < languageListPointer->m_nSize; num++)
+				{
+					Marshal.FreeHGlobal((IntPtr)languageListPointer->m_pData[num]);
+				}
+				Marshal.FreeHGlobal((IntPtr)languageListPointer->m_pData);
+				Marshal.FreeHGlobal((IntPtr)this.m_pTranslationData);
+				this.m_pTranslationData = null;
+			}
+		}
+
 		/// <summary>
 		/// Every member checks the native pointer first so a wrapper without native data is a
 		/// silent no-op.
@@ -293,13 +329,13 @@ namespace IndTranstation
 			{
 				languageListPointer = Module1.bae(this.m_pTranslationData);
 				num = 0;
-				// The count at offset 8 is reread on every pass, and the bounds check mirrors the
+				// The count is reread on every pass, and the bounds check mirrors the
 				// native array accessor, which throws on a bad index.
-				while (num < *(int*)((byte*)languageListPointer + 8))
+				while (num < languageListPointer->m_nSize)
 				{
-					if (num >= 0 && num < *(int*)((byte*)languageListPointer + 8))
+					if (num >= 0 && num < languageListPointer->m_nSize)
 					{
-						value = *(CIndTranslationLanguage***)((byte*)languageListPointer + 4) + num;
+						value = languageListPointer->m_pData + num;
 					}
 					else
 					{
