@@ -25,6 +25,7 @@ namespace Tests
 				Assert.Equal(c[1], language.DateFormat);
 				Assert.Equal(c[2], language.DateSeparator);
 				Assert.Equal(c[3], date.ToString("d", language.GetCulture()));
+				language.MapTranslations.Add("Open", "Open");
 			}
 		}
 	}

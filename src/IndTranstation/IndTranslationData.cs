@@ -94,12 +94,12 @@ namespace IndTranstation
 		}
 
 		/// <summary>
-		/// Copies LCID, date order and separator from the culture; translations stay null because
-		/// this constructor never creates the dictionary.
+		/// Copies LCID, date order and separator from the culture; translations start empty.
 		/// </summary>
 		public IndTranslationLanguage(CultureInfo ci)
 		{
 			this.SetCultureInfo(ci);
+			this.m_mapTranslations = new Dictionary<string, string>();
 		}
 
 		/// <summary>
