@@ -18,13 +18,13 @@ namespace ATL
 		[SpecialName]
 		public unsafe static void Link(NativeLinkOps* h, NativeLinkOps* p)
 		{
-			Module1.ayx(h, p);
+			Module1.Link(h, p);
 		}
 
 		[SpecialName]
 		public unsafe static void Unlink(NativeLinkOps* h)
 		{
-			Module1.ayy(h);
+			Module1.Unlink(h);
 		}
 	}
 }
@@ -41,7 +41,7 @@ namespace std
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCopyOps* h, NativeCopyOps* p)
 		{
-			Module1.ayd(h, p);
+			Module1.CopyFrom(h, p);
 		}
 	}
 }
@@ -55,7 +55,7 @@ namespace std
 		[SpecialName]
 		public unsafe static void MoveFrom(NativeMoveOps* h, NativeMoveOps* p)
 		{
-			Module1.azk(h, p);
+			Module1.MoveFrom(h, p);
 		}
 	}
 }
@@ -164,22 +164,22 @@ internal struct CIndStudioDocumentEnumeratorData
 /// </summary>
 internal static unsafe class Module1
 {
-	internal static void ayx(ATL.NativeLinkOps* h, ATL.NativeLinkOps* p)
+	internal static void Link(ATL.NativeLinkOps* h, ATL.NativeLinkOps* p)
 	{
 		*h = *p;
 	}
 
-	internal static void ayy(ATL.NativeLinkOps* h)
+	internal static void Unlink(ATL.NativeLinkOps* h)
 	{
 		*h = default(ATL.NativeLinkOps);
 	}
 
-	internal static void ayd(std.NativeCopyOps* h, std.NativeCopyOps* p)
+	internal static void CopyFrom(std.NativeCopyOps* h, std.NativeCopyOps* p)
 	{
 		*h = *p;
 	}
 
-	internal static void azk(std.NativeMoveOps* h, std.NativeMoveOps* p)
+	internal static void MoveFrom(std.NativeMoveOps* h, std.NativeMoveOps* p)
 	{
 		*h = *p;
 		*p = default(std.NativeMoveOps);
@@ -190,12 +190,12 @@ internal static unsafe class Module1
 		throw new ArgumentException();
 	}
 
-	internal static void azy(CIndTranslationData* data, uint source)
+	internal static void SetSource(CIndTranslationData* data, uint source)
 	{
 		data->m_source = source;
 	}
 
-	internal static uint azz(CIndTranslationData* data)
+	internal static uint GetSource(CIndTranslationData* data)
 	{
 		return data->m_source;
 	}
@@ -204,23 +204,23 @@ internal static unsafe class Module1
 	/// Stores the target and returns its index in the language list, or -1 when the list does not
 	/// hold it.
 	/// </summary>
-	internal static int baa(CIndTranslationData* data, uint target)
+	internal static int SetTarget(CIndTranslationData* data, uint target)
 	{
 		data->m_target = target;
 		return Module1.IndexOf(data, target);
 	}
 
-	internal static uint bab(CIndTranslationData* data)
+	internal static uint GetTarget(CIndTranslationData* data)
 	{
 		return data->m_target;
 	}
 
-	internal static NativeLanguageList* bae(CIndTranslationData* data)
+	internal static NativeLanguageList* GetLanguages(CIndTranslationData* data)
 	{
 		return &data->m_languages;
 	}
 
-	internal static CIndTranslationLanguage* bag(CIndTranslationData* data, uint lcid)
+	internal static CIndTranslationLanguage* GetLanguage(CIndTranslationData* data, uint lcid)
 	{
 		int index = Module1.IndexOf(data, lcid);
 		return index < 0 ? null : data->m_languages.m_pData[index];
@@ -229,7 +229,7 @@ internal static unsafe class Module1
 	/// <summary>
 	/// Appends a new, shown language with that LCID.
 	/// </summary>
-	internal static CIndTranslationLanguage* bac(CIndTranslationData* data, uint lcid)
+	internal static CIndTranslationLanguage* AddLanguage(CIndTranslationData* data, uint lcid)
 	{
 		NativeLanguageList* list = &data->m_languages;
 		CIndTranslationLanguage* language = (CIndTranslationLanguage*)Marshal.AllocHGlobal(sizeof(CIndTranslationLanguage));
@@ -247,7 +247,7 @@ internal static unsafe class Module1
 	/// Spares the source, the target and an unknown LCID (-1); otherwise hides the language, or
 	/// frees it and closes the gap, and returns the index it had.
 	/// </summary>
-	internal static int bad(CIndTranslationData* data, uint lcid, int hide)
+	internal static int RemoveLanguage(CIndTranslationData* data, uint lcid, int hide)
 	{
 		NativeLanguageList* list = &data->m_languages;
 		int index = Module1.IndexOf(data, lcid);

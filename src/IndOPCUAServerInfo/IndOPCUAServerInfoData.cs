@@ -16,7 +16,7 @@ namespace IndOPCUAServerInfo
 			this.m_pServerInfoData = cOPCUaServerInfoDataPointer;
 		}
 
-		private unsafe void bbk()
+		private unsafe void ReleaseNativeData()
 		{
 			Marshal.FreeHGlobal((IntPtr)this.m_pServerInfoData);
 			this.m_pServerInfoData = null;
@@ -30,7 +30,7 @@ namespace IndOPCUAServerInfo
 		{
 			if (disposing)
 			{
-				this.bbk();
+				this.ReleaseNativeData();
 			}
 		}
 

@@ -235,11 +235,11 @@ namespace IndTranstation
 		/// <summary>
 		/// Frees every language, the language array and the native data.
 		/// </summary>
-		private unsafe void bbt()
+		private unsafe void ReleaseNativeData()
 		{
 			if ((IntPtr)this.m_pTranslationData != IntPtr.Zero)
 			{
-				NativeLanguageList* languageListPointer = Module1.bae(this.m_pTranslationData);
+				NativeLanguageList* languageListPointer = Module1.GetLanguages(this.m_pTranslationData);
 				for (int num = 0; num < languageListPointer->m_nSize; num++)
 				{
 					Marshal.FreeHGlobal((IntPtr)languageListPointer->m_pData[num]);
@@ -258,7 +258,7 @@ namespace IndTranstation
 		{
 			if ((IntPtr)this.m_pTranslationData != IntPtr.Zero)
 			{
-				Module1.azy(this.m_pTranslationData, (uint)source);
+				Module1.SetSource(this.m_pTranslationData, (uint)source);
 			}
 			else
 			{
@@ -275,7 +275,7 @@ namespace IndTranstation
 			}
 			else
 			{
-				uint uInt32 = Module1.azz(this.m_pTranslationData);
+				uint uInt32 = Module1.GetSource(this.m_pTranslationData);
 				num = (int)uInt32;
 			}
 			return num;
@@ -293,7 +293,7 @@ namespace IndTranstation
 			}
 			else
 			{
-				num = Module1.baa(this.m_pTranslationData, (uint)target);
+				num = Module1.SetTarget(this.m_pTranslationData, (uint)target);
 			}
 			return num;
 		}
@@ -307,7 +307,7 @@ namespace IndTranstation
 			}
 			else
 			{
-				uint uInt32 = Module1.bab(this.m_pTranslationData);
+				uint uInt32 = Module1.GetTarget(this.m_pTranslationData);
 				num = (int)uInt32;
 			}
 			return num;
@@ -327,10 +327,10 @@ namespace IndTranstation
 			indTranslationLanguages = new List<IndTranslationLanguage>();
 			if ((IntPtr)this.m_pTranslationData != IntPtr.Zero)
 			{
-				languageListPointer = Module1.bae(this.m_pTranslationData);
+				languageListPointer = Module1.GetLanguages(this.m_pTranslationData);
 				num = 0;
 				// The count is reread on every pass, and the bounds check mirrors the
-				// native array accessor, which throws on a bad index.
+				// native array accessor, which throws on a RemoveLanguage index.
 				while (num < languageListPointer->m_nSize)
 				{
 					if (num >= 0 && num < languageListPointer->m_nSize)
@@ -363,7 +363,7 @@ namespace IndTranstation
 			IndTranslationLanguage indTranslationLanguage;
 			CIndTranslationLanguage* cIndTranslationLanguagePointer;
 			IndTranslationLanguage indTranslationLanguage1 = null;
-			cIndTranslationLanguagePointer = Module1.bag(this.m_pTranslationData, (uint)lcid);
+			cIndTranslationLanguagePointer = Module1.GetLanguage(this.m_pTranslationData, (uint)lcid);
 			if ((IntPtr)cIndTranslationLanguagePointer == IntPtr.Zero)
 			{
 				indTranslationLanguage = null;
@@ -391,10 +391,10 @@ namespace IndTranstation
 			}
 			else
 			{
-				cIndTranslationLanguagePointer = Module1.bag(this.m_pTranslationData, lang);
+				cIndTranslationLanguagePointer = Module1.GetLanguage(this.m_pTranslationData, lang);
 				if ((IntPtr)cIndTranslationLanguagePointer == IntPtr.Zero)
 				{
-					cIndTranslationLanguagePointer = Module1.bac(this.m_pTranslationData, lang);
+					cIndTranslationLanguagePointer = Module1.AddLanguage(this.m_pTranslationData, lang);
 				}
 				else
 				{
@@ -418,7 +418,7 @@ namespace IndTranstation
 			}
 			else
 			{
-				num = Module1.bad(this.m_pTranslationData, lang, 0);
+				num = Module1.RemoveLanguage(this.m_pTranslationData, lang, 0);
 			}
 			return num;
 		}
@@ -432,7 +432,7 @@ namespace IndTranstation
 			}
 			else
 			{
-				num = Module1.bad(this.m_pTranslationData, lang, hide ? 1 : 0);
+				num = Module1.RemoveLanguage(this.m_pTranslationData, lang, hide ? 1 : 0);
 			}
 			return num;
 		}
@@ -459,7 +459,7 @@ namespace IndTranstation
 				while (enumerator.MoveNext())
 				{
 					indTranslationLanguage = enumerator.Current;
-					Module1.bad(this.m_pTranslationData, (uint)indTranslationLanguage.LCID, 0);
+					Module1.RemoveLanguage(this.m_pTranslationData, (uint)indTranslationLanguage.LCID, 0);
 				}
 				return;
 			}
@@ -469,7 +469,7 @@ namespace IndTranstation
 		{
 			if (disposing)
 			{
-				this.bbt();
+				this.ReleaseNativeData();
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace IndWorkSheet
 			this.m_pWorkSheetData = cIndWorkSheetDataPointer;
 		}
 
-		private unsafe void bbu()
+		private unsafe void ReleaseNativeData()
 		{
 			Marshal.FreeHGlobal((IntPtr)this.m_pWorkSheetData);
 			this.m_pWorkSheetData = null;
@@ -31,7 +31,7 @@ namespace IndWorkSheet
 		{
 			if (disposing)
 			{
-				this.bbu();
+				this.ReleaseNativeData();
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace IndWorkSheet
 			this.m_pDocumentEnumeratorData = cIndStudioDocumentEnumeratorDataPointer;
 		}
 
-		private unsafe void bbv()
+		private unsafe void ReleaseNativeData()
 		{
 			Marshal.FreeHGlobal((IntPtr)this.m_pDocumentEnumeratorData);
 			this.m_pDocumentEnumeratorData = null;
@@ -69,7 +69,7 @@ namespace IndWorkSheet
 		{
 			if (disposing)
 			{
-				this.bbv();
+				this.ReleaseNativeData();
 			}
 		}
 
