@@ -377,8 +377,8 @@ namespace IndTranstation
 		}
 
 		/// <summary>
-		/// Reuses an existing language and clears the field at offset 64 so it shows again;
-		/// otherwise creates a new one.
+		/// Reuses an existing language and clears its hide flag so it shows again; otherwise
+		/// creates a new one.
 		/// </summary>
 		public unsafe IndTranslationLanguage AddLanguage(uint lang)
 		{
@@ -398,7 +398,7 @@ namespace IndTranstation
 				}
 				else
 				{
-					*(int*)((byte*)cIndTranslationLanguagePointer + 64) = 0;
+					cIndTranslationLanguagePointer->m_hide = 0;
 				}
 				indTranslationLanguage1 = new IndTranslationLanguage(cIndTranslationLanguagePointer, this.m_pTranslationData);
 				indTranslationLanguage = indTranslationLanguage1;
