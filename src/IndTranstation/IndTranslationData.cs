@@ -108,14 +108,9 @@ namespace IndTranstation
 		/// </summary>
 		public IndTranslationLanguage()
 		{
-			Dictionary<string, string> dictionary = null;
-			string str = null;
-			string str1 = "";
-			this.m_dateFormat = str1;
-			str = "";
-			this.m_dateSeparator = str;
-			dictionary = new Dictionary<string, string>();
-			this.m_mapTranslations = dictionary;
+			this.m_dateFormat = "";
+			this.m_dateSeparator = "";
+			this.m_mapTranslations = new Dictionary<string, string>();
 			this.m_lcid = 0;
 			this.m_hide = false;
 		}
@@ -139,8 +134,6 @@ namespace IndTranstation
 		{
 			CultureInfo result = default(CultureInfo);
 			List<string> strs = null;
-			result = null;
-			strs = null;
 			result = new CultureInfo(this.m_lcid);
 			string str = this.m_dateSeparator;
 			result.DateTimeFormat.DateSeparator = str;
@@ -150,22 +143,16 @@ namespace IndTranstation
 			{
 				if (this.m_dateFormat.CompareTo(IndTranslationLanguage.YMD) != 0)
 				{
-					string str1 = this.m_dateSeparator;
-					string str2 = this.m_dateSeparator;
-					strs1 = string.Concat(string.Concat(string.Concat(string.Concat("MM", str2), "dd"), str1), "yyyy");
+					strs1 = string.Concat("MM", this.m_dateSeparator, "dd", this.m_dateSeparator, "yyyy");
 				}
 				else
 				{
-					string str3 = this.m_dateSeparator;
-					string str4 = this.m_dateSeparator;
-					strs1 = string.Concat(string.Concat(string.Concat(string.Concat("yyyy", str4), "MM"), str3), "dd");
+					strs1 = string.Concat("yyyy", this.m_dateSeparator, "MM", this.m_dateSeparator, "dd");
 				}
 			}
 			else
 			{
-				string str5 = this.m_dateSeparator;
-				string str6 = this.m_dateSeparator;
-				strs1 = string.Concat(string.Concat(string.Concat(string.Concat("dd", str6), "MM"), str5), "yyyy");
+				strs1 = string.Concat("dd", this.m_dateSeparator, "MM", this.m_dateSeparator, "yyyy");
 			}
 			strs = new List<string>();
 			strs.Add(strs1);
