@@ -167,24 +167,24 @@ namespace IndTranstation
 		/// </summary>
 		public void SetCultureInfo(CultureInfo ci)
 		{
-			string allDateTimePatterns = null;
-			int chr;
-			int chr1;
-			int num;
+			string shortDatePattern = null;
+			int dayIndex;
+			int monthIndex;
+			int yearIndex;
 			int lCID = ci.LCID;
 			this.m_lcid = lCID;
-			allDateTimePatterns = ci.DateTimeFormat.GetAllDateTimePatterns('d')[0].ToLower();
-			chr = allDateTimePatterns.IndexOf('d');
-			chr1 = allDateTimePatterns.IndexOf('m');
-			num = allDateTimePatterns.IndexOf('y');
+			shortDatePattern = ci.DateTimeFormat.GetAllDateTimePatterns('d')[0].ToLower();
+			dayIndex = shortDatePattern.IndexOf('d');
+			monthIndex = shortDatePattern.IndexOf('m');
+			yearIndex = shortDatePattern.IndexOf('y');
 			// Positions are compared in lower case, so "M/d/yyyy" gives m=0, d=2, y=4 and falls to
 			// MDY.
-			if (chr < chr1 && chr1 < num)
+			if (dayIndex < monthIndex && monthIndex < yearIndex)
 			{
 				string dMY = IndTranslationLanguage.DMY;
 				this.m_dateFormat = dMY;
 			}
-			else if (num >= chr1 || chr1 >= chr)
+			else if (yearIndex >= monthIndex || monthIndex >= dayIndex)
 			{
 				string mDY = IndTranslationLanguage.MDY;
 				this.m_dateFormat = mDY;
