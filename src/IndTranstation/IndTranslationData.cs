@@ -317,7 +317,7 @@ namespace IndTranstation
 				languageListPointer = Module1.GetLanguages(this.m_pTranslationData);
 				num = 0;
 				// The count is reread on every pass, and the bounds check mirrors the
-				// native array accessor, which throws on a RemoveLanguage index.
+				// native array accessor, which throws on a bad index.
 				while (num < languageListPointer->m_nSize)
 				{
 					if (num >= 0 && num < languageListPointer->m_nSize)
